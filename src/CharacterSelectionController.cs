@@ -86,8 +86,7 @@ public class CharacterSelectionController : MonoBehaviour {
 		// Read SelectedItem before it is reset on the next lines. SetAllItemData then sees 0 and
 		// marks item 0 as the selected one.
 		currentCharacterNumber = DataManager.Instance.SelectedItem;
-		// SetAllItemData uses CurrentItemData as its running list index and leaves it at 1.
-		// Without this reset, every save key would be off by one.
+		// SetAllItemData uses CurrentItemData as its running list index and resets it to 0 when done.
 		CurrentItemData = 0;
 		DataManager.Instance.SelectedItem = 0;
 		DataManager.Instance.charaterSelection = this.gameObject;
@@ -109,6 +108,7 @@ public class CharacterSelectionController : MonoBehaviour {
 		GameManager.Instance.ChangeState(GameManager.State.BONUS);
 	}
 	public void OnGunSelectedButton(int selectedCharacterNumber) {
+		WeaponManger.Instance.SelectedWeapon = selectedCharacterNumber + 2;
 		GameManager.Instance.ChangeState(GameManager.State.LOADING);
 		Debug.Log ("Hello button is Pressed"+currentCharacterNumber);
 	}
@@ -199,7 +199,8 @@ public class CharacterSelectionController : MonoBehaviour {
 		}
 	}
 	private void PurchaseNow() {
-
+		DataManager.Instance.isPurchaseFromGamePlay = false;
+		InAppManager .Instance.PurchaseItem ("com.snuff.zombpixfarm.gun" + (currentCharacterNumber + 1));
 	}
 	/// <summary>
 	/// Saves and unlocks the item at currentCharacterNumber, so that field must still hold the item
@@ -254,6 +255,12 @@ public class CharacterSelectionController : MonoBehaviour {
 	private void SetMystryItem () {
 	}
 	void SetProgressBarValue() {
+		if (isProgressBar) {
+			accuracyProgressBar.value = guiCharacterList[currentCharacterNumber].AccValue;
+			demageProgressBar.value = guiCharacterList[currentCharacterNumber].demageValue;
+			fireRateProgressBar.value = guiCharacterList[currentCharacterNumber].fireRateValue;
+			reloadeProgressBar.value = guiCharacterList[currentCharacterNumber].reloadValue;
+		}
 	}
 
 	private void AddNew () {
@@ -384,8 +391,7 @@ public class CharacterSelectionController : MonoBehaviour {
 			textTotalGernade.text = WeaponManger.Instance.TotalGernades.ToString();
 		}
 		SelectScreen ();
-		// Each item's save key and list position come from CurrentItemData, which Init resets to 0
-		// before calling this.
+		// Each item's save key and list position come from CurrentItemData, which starts at 0.
 		foreach (GUICharacter gUICharacter in guiCharacterList) {
 			if(!gUICharacter.isFree) {
 				Debug.Log ("DataManager.Instance.GetCharacter" + DataManager.Instance.GetCharacter("Character" + CurrentItemData));
@@ -472,7 +478,7 @@ public class CharacterSelectionController : MonoBehaviour {
 			SetDirectMystryCharacter(CurrentItemData);
 			CurrentItemData++;
 		}
-		CurrentItemData = 1;
+		CurrentItemData = 0;
 	}
 	public void onSelectCharacterButtonClick(int currentNumber) {
 		SelectCharacter (currentNumber);
@@ -538,6 +544,8 @@ public class CharacterSelectionController : MonoBehaviour {
 		}
 	}
 	private void SetCharacterForButtonScreen() {
+		characterName.text = guiCharacterList[currentCharacterNumber].CharacterName;
+		labelCharacterPrice.text = guiCharacterList[currentCharacterNumber].characterPrice.ToString();
 	}
 	#region Ui Screen
 	public GameObject panelSliderScreen, panelOneScreen, panelButtonScreen;

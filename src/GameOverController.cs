@@ -12,6 +12,7 @@ public class GameOverController : MonoBehaviour {
 		DisplayScore ();
 		AdsManager.Instance.DisplayBannerAds ();
 		AdsManager.Instance.ShowFullScreenAds ();
+		DialogManager.Instance.ShowDialogBoxOnGameOver ();
 		
 	}
 	

@@ -10,6 +10,10 @@ public class GamePlayController : MonoBehaviour {
 		GameManager.Instance.GamePlayControllerGO = this.gameObject;
 		// Requires a PlayerWeapons in the scene. PurchaseNow and PurchaseSucess dereference it.
 		playerWeapon = GameObject.FindObjectOfType(typeof(PlayerWeapons)) as PlayerWeapons;
+		// The weapon picked on the character selection screen is the one in hand at the start.
+		if(playerWeapon.currentWeapon != WeaponManger.Instance.SelectedWeapon) {
+			StartCoroutine(playerWeapon.SelectWeapon(WeaponManger.Instance.SelectedWeapon, false, false));
+		}
 
 	}
 	

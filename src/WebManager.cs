@@ -88,6 +88,7 @@ public class WebManager : MonoBehaviour {
                     "    Bannner ID   "+CurrentGameData.BannerID + "     FUll screen ID    "+CurrentGameData.FullScreenID;
 
         Debug.Log(s);
+        InitAdmob(CurrentGameData);
     }
 
     public void InitAdmob(GameData gamedata)
