@@ -80,6 +80,11 @@ public class GameTests
 		return GameObject.Find (name).GetComponent<Text> ().text;
 	}
 
+	static int WeaponInHand ()
+	{
+		return GameObject.Find ("Player").GetComponent<PlayerWeapons> ().currentWeapon;
+	}
+
 	static double[] Bars ()
 	{
 		return new[] { "Accuracy_Bar", "Damage_Bar", "Fire_Rate_Bar", "Reload_Bar" }
@@ -206,9 +211,9 @@ public class GameTests
 		Play (OpenSelection, "Character_Selection_Screen OnNextButtonClick", "Character_Selection_Screen OnNextButtonClick",
 			"Character_Selection_Screen OnNextButtonClick", "Character_Selection_Screen OnItemBuyButtonClick");
 		Assert.True (Shown ("GamePlay_Screen"));
-		Assert.Equal (5, GameObject.Find ("Player").GetComponent<PlayerWeapons> ().currentWeapon);
+		Assert.Equal (5, WeaponInHand ());
 		Play ("GamePlay_Screen On_GameOver_Button_Click", "GameOver_Screen OnBackButtonClick", OpenSelection, "Character_Selection_Screen SelectCharacter1");
-		Assert.Equal (2, GameObject.Find ("Player").GetComponent<PlayerWeapons> ().currentWeapon);
+		Assert.Equal (2, WeaponInHand ());
 	}
 
 	[Fact]
@@ -231,7 +236,7 @@ public class GameTests
 		Assert.True (DataManager.Instance.GetCharacter ("Character2"));
 		Play ("Character_Selection_Screen SelectCharacter1", "GamePlay_Screen On_Buy_Character_Button_Click 3");
 		Assert.True (DataManager.Instance.GetCharacter ("Character3"));
-		Assert.Equal (5, GameObject.Find ("Player").GetComponent<PlayerWeapons> ().currentWeapon);
+		Assert.Equal (5, WeaponInHand ());
 	}
 
 	[Fact]
@@ -328,10 +333,10 @@ public class GameTests
 		Assert.False (Shown ("Pause_Panel"));
 		Assert.True (Shown ("Pause_Button"));
 		Assert.Contains ("Store: purchase com.snuff.zombpixfarm.gun3", Play ("GamePlay_Screen On_Buy_Character_Button_Click 2"));
-		Assert.Equal (2, GameObject.Find ("Player").GetComponent<PlayerWeapons> ().currentWeapon);
+		Assert.Equal (2, WeaponInHand ());
 		DataManager.Instance.SetCharacter ("Character2");
 		Play ("GamePlay_Screen On_Buy_Character_Button_Click 2");
-		Assert.Equal (4, GameObject.Find ("Player").GetComponent<PlayerWeapons> ().currentWeapon);
+		Assert.Equal (4, WeaponInHand ());
 	}
 
 	[Fact]
