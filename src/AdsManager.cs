@@ -119,9 +119,13 @@ public class AdsManager : MonoBehaviour
 	private void receivedAdEvent ()
 	{
 		Debug.Log ("adViewDidReceiveAdEvent");
-		// A loaded banner is kept hidden until DisplayBannerAds reveals it, which it does only
-		// when ads are unpaid and the banner flag is 1.
-		AdMob.hideBanner (true);
+		// The first banner loaded is kept hidden until DisplayBannerAds reveals it, which it does
+		// only when ads are unpaid and the banner flag is 1. Later loads (the network's refresh)
+		// leave it as it is.
+		if (isFirstTIme) {
+			isFirstTIme = false;
+			AdMob.hideBanner (true);
+		}
 	}
 
 	private void interstitialReceivedAdEvent ()

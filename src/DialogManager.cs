@@ -41,7 +41,6 @@ public class DialogManager : MonoBehaviour
 
 	private void Awake ()
 	{
-		PlayerPrefs.DeleteAll ();
 		if (instanceFound) {
 			Destroy (gameObject);
 			return;

@@ -30,8 +30,10 @@ public class GameTests
 		server.BeginErrorReadLine ();
 		AppDomain.CurrentDomain.ProcessExit += (sender, e) => server.Kill ();
 		HttpClient.DefaultProxy = new WebProxy ("http://127.0.0.1:" + server.StandardOutput.ReadLine ());
-		Capture (Host.Start);
+		started = Capture (Host.Start);
 	}
+
+	static readonly string started;
 
 	public GameTests ()
 	{
@@ -117,11 +119,13 @@ public class GameTests
 	[Fact]
 	public void BannerIsHiddenWhenLoadedAndShownOnSelectionOnlyWhenUnpaidAndOn ()
 	{
-		Assert.Contains ("AdMob: banner hidden", Capture (() => {
+		Assert.Contains ("adViewDidReceiveAdEvent" + Environment.NewLine + "AdMob: banner hidden", started);
+		Assert.Contains ("AdMob: banner shown", Play (OpenSelection));
+		// A new ad loading into the shown banner, as the network's refresh does, leaves it shown.
+		Assert.DoesNotContain ("AdMob: banner hidden", Capture (() => {
 			AdsManager.Instance.RequestBannerIOS ();
 			Engine.Frame ();
 		}));
-		Assert.Contains ("AdMob: banner shown", Play (OpenSelection));
 		Assert.Contains ("AdMob: banner hidden", Play ("Character_Selection_Screen OnBackButtonClick"));
 		WebManager.Instance.CurrentGameData.AdmobBanner = 0;
 		Assert.DoesNotContain ("AdMob: banner shown", Play (OpenSelection, "Character_Selection_Screen OnBackButtonClick"));
@@ -298,6 +302,8 @@ public class GameTests
 	public void GameOverAsksForAReviewOnce ()
 	{
 		Assert.Contains ("Do you like this game", GameOverScene ());
+		// The next launch builds the managers' scene again; its copies keep the saved flags.
+		Capture (() => SceneManager.LoadScene ("Boot"));
 		Assert.DoesNotContain ("Do you like this game", GameOverScene ());
 	}
 
