@@ -3,9 +3,6 @@ using Prime31;
 using System;
 using ChartboostSDK;
 
-#pragma warning restore 0618
-#pragma warning restore 0219
-
 public class AdsManager : MonoBehaviour
 {
 
@@ -23,7 +20,7 @@ public class AdsManager : MonoBehaviour
 
 	public static AdsManager Instance { get; private set; }
 
-	private bool isFirstTIme = true;
+	private bool isFirstTime = true;
 
 	private void Awake ()
 	{
@@ -76,7 +73,7 @@ public class AdsManager : MonoBehaviour
 				VedioRewardManager.Instance.DisplayNonRewardVideo ();
 			}
 			if (WebManager.Instance.CurrentGameData.AdmobFullScreen == 1) {
-				ShowIntertitial ();
+				ShowInterstitial ();
 			}
 		}
 	}
@@ -84,7 +81,7 @@ public class AdsManager : MonoBehaviour
 	#endregion
 
 	/// <summary>
-	/// Displaies the banner ad.
+	/// Displays the banner ad.
 	/// </summary>
 	public void DisplayBannerAds ()
 	{
@@ -122,8 +119,8 @@ public class AdsManager : MonoBehaviour
 		// The first banner loaded is kept hidden until DisplayBannerAds reveals it, which it does
 		// only when ads are unpaid and the banner flag is 1. Later loads (the network's refresh)
 		// leave it as it is.
-		if (isFirstTIme) {
-			isFirstTIme = false;
+		if (isFirstTime) {
+			isFirstTime = false;
 			AdMob.hideBanner (true);
 		}
 	}
@@ -144,7 +141,7 @@ public class AdsManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Requests the inter titial.
+	/// Requests the interstitial.
 	/// </summary>
 	private void RequestInterstitial ()
 	{
@@ -152,9 +149,9 @@ public class AdsManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Shows the intertitial.
+	/// Shows the interstitial.
 	/// </summary>
-	private void ShowIntertitial ()
+	private void ShowInterstitial ()
 	{
 		if (AdMob.isInterstitialReady ()) {
 			AdMob.displayInterstitial ();
