@@ -74,13 +74,13 @@ public class DialogManager : MonoBehaviour
 				NativeDialogs.Instance.ShowPromptMessageBox (string.Empty, 
 					"Please send us your suggestion. ", string.Empty, 
 					new string[] { "Send" }, true, 
-					delegate(string prompt, string btnClose) {
-					if (btnClose.Equals ("Send")) {
+					delegate(string prompt, string sendButton) {
+					if (sendButton.Equals ("Send")) {
 						NativeDialogs.Instance.ShowMessageBox (string.Empty, "Thanks", 
-							new string[]{ "Close" }, true, delegate(string buttondd) {
+							new string[]{ "Close" }, true, delegate(string closeButton) {
 							// Both flags are written only when Close is pressed after a suggestion
 							// is sent.
-							if (buttondd.Equals ("Close")) {
+							if (closeButton.Equals ("Close")) {
 								IsReviewPlaced = 1;
 								ReviewProcessCanceled = 1;
 							}
@@ -113,7 +113,7 @@ public class DialogManager : MonoBehaviour
 				}
 			} else if (button.Equals ("NO")) {
 				NativeDialogs.Instance.ShowMessageBox (string.Empty, "Thanks", 
-					new string[]{ "Close" }, true, delegate(string buttondd) {
+					new string[]{ "Close" }, true, delegate(string closeButton) {
 					IsReviewPlaced = 1;
 					ReviewProcessCanceled = 1;
 				});
