@@ -23,7 +23,7 @@ public class BonusController : MonoBehaviour {
     {
         TotalCoin.text = DataManager.Instance.TotalCoin.ToString();
         totalSpin.text = DataManager.Instance.SpinWheelChance.ToString();
-        labelSpinWheelPrize.text = string.Empty.ToString();
+        labelSpinWheelPrize.text = string.Empty;
 
         // Both branches are empty, so owning Character4 changes nothing on this screen yet.
         if (DataManager.Instance.GetCharacter("Character4"))
@@ -66,7 +66,7 @@ public class BonusController : MonoBehaviour {
             DataManager.Instance.SetCharacter("Character4");
             buybutton.SetActive(false);
             GunSprite.SetActive(false);
-            labelSpinWheelPrize.text = "Purchase Success".ToString();
+            labelSpinWheelPrize.text = "Purchase Success";
 
 
         }

@@ -464,13 +464,13 @@ public class CharacterSelectionController : MonoBehaviour {
 			if (gUICharacter.isItemInfo) {
 				if (gUICharacter.isunlock || gUICharacter.isFree) {
 					if (!gUICharacter.isItemSelected) {
-						gUICharacter.textItemInfo.text = string.Empty.ToString ();
+						gUICharacter.textItemInfo.text = string.Empty;
 					} else {
-						gUICharacter.textItemInfo.text = string.Empty.ToString();
+						gUICharacter.textItemInfo.text = string.Empty;
 					}
 				}
 				else {
-					gUICharacter.textItemInfo.text = string.Empty.ToString();
+					gUICharacter.textItemInfo.text = string.Empty;
 				}
 			} 
 			// Runs after the visibility set above. For unlocked-or-free mystery items and locked
