@@ -86,8 +86,8 @@ public class CharacterSelectionController : MonoBehaviour {
 		// Read SelectedItem before it is reset on the next lines. SetAllItemData then sees 0 and
 		// marks item 0 as the selected one.
 		currentCharacterNumber = DataManager.Instance.SelectedItem;
-		// SetAllItemData uses CurrentItemData as its running list index and resets it to 0 when done.
-		CurrentItemData = 0;
+		// SetAllItemData uses currentItemIndex as its running list index and resets it to 0 when done.
+		currentItemIndex = 0;
 		DataManager.Instance.SelectedItem = 0;
 		DataManager.Instance.charaterSelection = this.gameObject;
 		SetAllItemData ();
@@ -237,20 +237,20 @@ public class CharacterSelectionController : MonoBehaviour {
 			break;
 		}
 	}
-	int CurrentItemData = 0;
+	int currentItemIndex = 0;
 	/// <summary>
 	/// Free items skip the saved lookup but still advance the index. This keeps the key "Character"
 	/// + n matched to list position n.
 	/// </summary>
 	public void SetItemData() {
-		foreach (GUICharacter gUICharacter in guiCharacterList) {
-			if(!gUICharacter.isFree) {
-				Debug.Log ("DataManager.Instance.GetCharacter" + DataManager.Instance.GetCharacter("Character" + CurrentItemData));
-				gUICharacter.isunlock = DataManager.Instance.GetCharacter("Character" +CurrentItemData);
+		foreach (GUICharacter guiCharacter in guiCharacterList) {
+			if(!guiCharacter.isFree) {
+				Debug.Log ("DataManager.Instance.GetCharacter" + DataManager.Instance.GetCharacter("Character" + currentItemIndex));
+				guiCharacter.isunlock = DataManager.Instance.GetCharacter("Character" +currentItemIndex);
 			}
-			CurrentItemData++;
+			currentItemIndex++;
 		}
-		CurrentItemData = 0;
+		currentItemIndex = 0;
 	}
 	private void SetMystryItem () {
 	}
@@ -391,100 +391,100 @@ public class CharacterSelectionController : MonoBehaviour {
 			textTotalGernade.text = WeaponManger.Instance.TotalGernades.ToString();
 		}
 		SelectScreen ();
-		// Each item's save key and list position come from CurrentItemData, which starts at 0.
-		foreach (GUICharacter gUICharacter in guiCharacterList) {
-			if(!gUICharacter.isFree) {
-				Debug.Log ("DataManager.Instance.GetCharacter" + DataManager.Instance.GetCharacter("Character" + CurrentItemData));
-				gUICharacter.isunlock = DataManager.Instance.GetCharacter("Character" +CurrentItemData);
+		// Each item's save key and list position come from currentItemIndex, which starts at 0.
+		foreach (GUICharacter guiCharacter in guiCharacterList) {
+			if(!guiCharacter.isFree) {
+				Debug.Log ("DataManager.Instance.GetCharacter" + DataManager.Instance.GetCharacter("Character" + currentItemIndex));
+				guiCharacter.isunlock = DataManager.Instance.GetCharacter("Character" +currentItemIndex);
 				// Non-button screens update mystery display for every locked item. The button
 				// screen only handles the selected item below.
-				if (gUICharacter.isMystricDisableItem && screenName != ScreenName.BUTTON_SCREEN) {
-					SetMystryItemForCharacter (CurrentItemData);
+				if (guiCharacter.isMystricDisableItem && screenName != ScreenName.BUTTON_SCREEN) {
+					SetMystryItemForCharacter (currentItemIndex);
 				}
 			}
 
-			if (CurrentItemData == DataManager.Instance.SelectedItem) {
-				gUICharacter.isItemSelected = true;
-				currentCharacterNumber = CurrentItemData;
+			if (currentItemIndex == DataManager.Instance.SelectedItem) {
+				guiCharacter.isItemSelected = true;
+				currentCharacterNumber = currentItemIndex;
 				// The button screen shows one item at a time: the selected one is activated and
 				// all others are hidden.
 				if (screenName == ScreenName.BUTTON_SCREEN) {
-					if (gUICharacter.isMystricDisableItem && gUICharacter.isunlock) {
-						gUICharacter.charaterGameObject.SetActive (true);
-						gUICharacter.MystryNguiSprite.SetActive(false);
+					if (guiCharacter.isMystricDisableItem && guiCharacter.isunlock) {
+						guiCharacter.charaterGameObject.SetActive (true);
+						guiCharacter.MystryNguiSprite.SetActive(false);
 					}
-					else if(gUICharacter.isMystricDisableItem && !gUICharacter.isunlock) {
-						gUICharacter.charaterGameObject.SetActive (false);
-						gUICharacter.MystryNguiSprite.SetActive(true);
+					else if(guiCharacter.isMystricDisableItem && !guiCharacter.isunlock) {
+						guiCharacter.charaterGameObject.SetActive (false);
+						guiCharacter.MystryNguiSprite.SetActive(true);
 					}
 					else {
-						gUICharacter.charaterGameObject.SetActive (true);
+						guiCharacter.charaterGameObject.SetActive (true);
 					}
 				}
 			} else {
-				gUICharacter.isItemSelected = false;
+				guiCharacter.isItemSelected = false;
 				if (screenName == ScreenName.BUTTON_SCREEN) {
-					gUICharacter.charaterGameObject.SetActive (false);
+					guiCharacter.charaterGameObject.SetActive (false);
 				}
 			}
 			// && binds tighter than ||, so this reads (isplaceReview && isunlock) || isFree. A
 			// free item always hides its review sprite.
-			if (gUICharacter.isplaceReview && gUICharacter.isunlock ||gUICharacter.isFree) {
-				if (gUICharacter.ReviewSprite != null) {
-					gUICharacter.ReviewSprite.SetActive(false);
+			if (guiCharacter.isplaceReview && guiCharacter.isunlock ||guiCharacter.isFree) {
+				if (guiCharacter.ReviewSprite != null) {
+					guiCharacter.ReviewSprite.SetActive(false);
 				}
-			} else if (gUICharacter.isplaceReview && !gUICharacter.isunlock) {
-				if (gUICharacter.ReviewSprite != null) {
-					gUICharacter.ReviewSprite.SetActive(true);
+			} else if (guiCharacter.isplaceReview && !guiCharacter.isunlock) {
+				if (guiCharacter.ReviewSprite != null) {
+					guiCharacter.ReviewSprite.SetActive(true);
 				}
 			}else { 
-				if (gUICharacter.ReviewSprite != null) {
-					gUICharacter.ReviewSprite.SetActive(false);
+				if (guiCharacter.ReviewSprite != null) {
+					guiCharacter.ReviewSprite.SetActive(false);
 				}
 			}
 
 			// Only items flagged with a second button swap between the two; others keep their
 			// buttons as set in the scene.
-			if (gUICharacter.isSecodBuyButton ) {
-				if ( gUICharacter.isunlock ||gUICharacter.isFree) {
-					gUICharacter.firstBuyButton.SetActive(false);
-					gUICharacter.SecondBuyButton.SetActive(true);
+			if (guiCharacter.isSecodBuyButton ) {
+				if ( guiCharacter.isunlock ||guiCharacter.isFree) {
+					guiCharacter.firstBuyButton.SetActive(false);
+					guiCharacter.SecondBuyButton.SetActive(true);
 				} else {
-					gUICharacter.firstBuyButton.SetActive(true);
-					gUICharacter.SecondBuyButton.SetActive(false);
+					guiCharacter.firstBuyButton.SetActive(true);
+					guiCharacter.SecondBuyButton.SetActive(false);
 				}
 			}
 
-			if (gUICharacter.isDisplayName ) {
-				gUICharacter.textItemName.text = gUICharacter.CharacterName;
+			if (guiCharacter.isDisplayName ) {
+				guiCharacter.textItemName.text = guiCharacter.CharacterName;
 			}
-			if (gUICharacter.isDisplayPrice ) {
-				gUICharacter.textItemPrice.text = gUICharacter.characterPrice.ToString();
+			if (guiCharacter.isDisplayPrice ) {
+				guiCharacter.textItemPrice.text = guiCharacter.characterPrice.ToString();
 			}
-			if (gUICharacter.isItemInfo) {
-				if (gUICharacter.isunlock || gUICharacter.isFree) {
-					if (!gUICharacter.isItemSelected) {
-						gUICharacter.textItemInfo.text = string.Empty;
+			if (guiCharacter.isItemInfo) {
+				if (guiCharacter.isunlock || guiCharacter.isFree) {
+					if (!guiCharacter.isItemSelected) {
+						guiCharacter.textItemInfo.text = string.Empty;
 					} else {
-						gUICharacter.textItemInfo.text = string.Empty;
+						guiCharacter.textItemInfo.text = string.Empty;
 					}
 				}
 				else {
-					gUICharacter.textItemInfo.text = string.Empty;
+					guiCharacter.textItemInfo.text = string.Empty;
 				}
 			} 
 			// Runs after the visibility set above. For unlocked-or-free mystery items and locked
 			// mystery items, this call decides what stays shown.
-			SetDirectMystryCharacter(CurrentItemData);
-			CurrentItemData++;
+			SetDirectMystryCharacter(currentItemIndex);
+			currentItemIndex++;
 		}
-		CurrentItemData = 0;
+		currentItemIndex = 0;
 	}
 	public void onSelectCharacterButtonClick(int currentNumber) {
 		SelectCharacter (currentNumber);
 	}
-	private void SelectCharacter(int itemNUm) {
-		currentCharacterNumber = itemNUm;
+	private void SelectCharacter(int itemNum) {
+		currentCharacterNumber = itemNum;
 		if (guiCharacterList[currentCharacterNumber].isFree || guiCharacterList[currentCharacterNumber].isunlock) {
 		}
 		else if (guiCharacterList[currentCharacterNumber].isplaceReview) {
