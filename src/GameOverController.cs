@@ -42,16 +42,14 @@ public class GameOverController : MonoBehaviour {
 	/// strictly higher score overwrites it, and the shown value is always the larger of the two.
 	/// </summary>
 	void SaveHighScore () {
-		int sum;
+		int highScore = PlayerPrefs.GetInt ("sumHS");
 		
-		sum = PlayerPrefs.GetInt ("sumHS");
-		
-		if (DataManager.Instance.score > sum) {
-			sum = DataManager.Instance.score;
+		if (DataManager.Instance.score > highScore) {
+			highScore = DataManager.Instance.score;
 			
 			PlayerPrefs.SetInt ("sumHS", DataManager.Instance.score);
 			
 		}
-		highScoreText.text = "HIGH SCORE : " + sum.ToString();
+		highScoreText.text = "HIGH SCORE : " + highScore.ToString();
 	}
 }
