@@ -83,11 +83,9 @@ public class WebManager : MonoBehaviour {
         CurrentGameData = serializer.Deserialize(XmlReader.Create(new StringReader(xmlData), settings)) as GameData;
         // The concatenation dereferences CurrentGameData, so a root that does not match GameData
         // throws here.
-        string s = " GAME ID : " + CurrentGameData.GameID + " GAME NAME " + CurrentGameData.Name + " IsLIVE  " + CurrentGameData.Islive + 
+        Debug.Log(" GAME ID : " + CurrentGameData.GameID + " GAME NAME " + CurrentGameData.Name + " IsLIVE  " + CurrentGameData.Islive + 
                     " Alternative ads ID "+CurrentGameData.AlternativeAdsID + "  Alternative Ads Name  " + CurrentGameData.AlterAdsName+
-                    "    Bannner ID   "+CurrentGameData.BannerID + "     FUll screen ID    "+CurrentGameData.FullScreenID;
-
-        Debug.Log(s);
+                    "    Bannner ID   "+CurrentGameData.BannerID + "     FUll screen ID    "+CurrentGameData.FullScreenID);
         InitAdmob(CurrentGameData);
     }
 
